@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Complete : MonoBehaviour 
+{
+	public static bool isnext;
+}

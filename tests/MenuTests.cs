@@ -102,4 +102,71 @@ public class MenuTests
 		Assert.Null(Application.requestedLevel);
 		Assert.Contains("Button 3 832,281 128x108", Printed());
 	}
+
+	static readonly string[] Places = { "320,281", "576,281", "832,281", "320,454", "576,454", "832,454" };
+
+	[Theory]
+	[InlineData(null, 1)]
+	[InlineData("3", 3)]
+	public void OnlyLevelsUpToTheSavedOneAreOpen(string saved, int open)
+	{
+		if (saved != null)
+		{
+			PlayerPrefs.SetString("Levels", saved);
+		}
+		Complete.isnext = true;
+		Program.LoadMenu();
+		Assert.True(Program.Frame("click 350 500")); // on level 4, locked
+		string[] screen = Printed();
+		for (int level = 1; level <= 6; level++)
+		{
+			Assert.Contains(level <= open ? $"Button {level} {Places[level - 1]} 128x108" : $"DrawTexture lock {Places[level - 1]} 128x108", screen);
+		}
+		Assert.Null(Application.requestedLevel);
+	}
+
+	[Theory]
+	[InlineData(1)]
+	[InlineData(2)]
+	[InlineData(3)]
+	[InlineData(4)]
+	[InlineData(5)]
+	[InlineData(6)]
+	public void PickingALevelShowsLoadingAndOneAdThenLoadsIt(int level)
+	{
+		PlayerPrefs.SetInt("Levels", 6);
+		Complete.isnext = true;
+		Program.LoadMenu();
+		GameManager.LEVEL_CLEARED = true;
+		Time.timeScale = 0;
+		Printed();
+		string[] place = Places[level - 1].Split(',');
+		Assert.False(Program.Frame($"click {int.Parse(place[0]) + 10} {int.Parse(place[1]) + 10}"));
+		Assert.Equal(new[] { "PALY", "load", "ads: interstitial (no ad shown)", "DrawTexture loading 0,0 1280x720", "scene: Level " + level }, Printed());
+		Assert.False(GameManager.LEVEL_CLEARED);
+		Assert.Equal(level, GameManager.ENEMIES_TO_BE_KILLED);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void BackReopensTheMenuOnTheTitleScreen()
+	{
+		Complete.isnext = true;
+		Program.LoadMenu();
+		Gui picker = Program.Menu;
+		Assert.True(Program.Frame("click 100 180"));
+		Assert.False(Complete.isnext);
+		Assert.NotSame(picker, Program.Menu);
+		Printed();
+		Program.Frame("");
+		Assert.Contains("Button play 832,151 358x360", Printed());
+	}
+
+	[Fact]
+	public void EscapeQuits()
+	{
+		Program.LoadMenu();
+		Assert.False(Program.Frame("escape"));
+		Assert.True(Application.quitRequested);
+	}
 }

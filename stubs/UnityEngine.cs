@@ -225,9 +225,9 @@ namespace UnityEngine
 					values = new Dictionary<string, string>();
 					if (File.Exists(FileName))
 					{
-						foreach (string line in File.ReadAllLines(FileName).Where(l => l.Contains('=')))
+						foreach (string[] pair in File.ReadAllLines(FileName).Select(l => l.Split('=', 2)).Where(p => p.Length == 2))
 						{
-							values[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+							values[pair[0]] = pair[1];
 						}
 					}
 				}

@@ -391,9 +391,7 @@ public class Gui : MonoBehaviour
 					}
 				}
 				else{
-					// These coordinates copy scnd_rect. Keep each lock rect in step with its
-					// button's rect, or the lock will sit off the button.
-					GUI.DrawTexture(new Rect(0.45f*w,0.39f*h,0.1f*w,0.15f*h) , lockk);
+					GUI.DrawTexture(scnd_rect , lockk);
 				}
 			
 			
@@ -420,7 +418,7 @@ public class Gui : MonoBehaviour
 				}
 				else
 				{
-					GUI.DrawTexture(new Rect(0.65f*w,0.39f*h,0.1f*w,0.15f*h) , lockk);
+					GUI.DrawTexture(third_rect , lockk);
 				}
 			
 				if(currentLevel > 3)
@@ -444,7 +442,7 @@ public class Gui : MonoBehaviour
 				}
 				else
 				{
-					GUI.DrawTexture(new Rect(0.25f*w , 0.63f*h , 0.1f*w , 0.15f*h) , lockk);
+					GUI.DrawTexture(fourth_rect , lockk);
 				}
 			
 				if(currentLevel > 4)
@@ -467,7 +465,7 @@ public class Gui : MonoBehaviour
 				}
 				else
 				{
-					GUI.DrawTexture(new Rect(0.45f*w,0.63f*h,0.1f*w,0.15f*h) , lockk);
+					GUI.DrawTexture(fifth_rect , lockk);
 				}
 			
 				if(currentLevel > 5)
@@ -493,7 +491,7 @@ public class Gui : MonoBehaviour
 				}
 				else
 				{
-					GUI.DrawTexture(new Rect(0.65f*w,0.63f*h,0.1f*w,0.15f*h) , lockk);
+					GUI.DrawTexture(Six_rect , lockk);
 				}
 
 

@@ -34,7 +34,7 @@ public static class Program
 	public static bool Frame(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		Input.pressed = line.Trim() == "escape" ? KeyCode.Escape : KeyCode.None;
+		Input.pressed = words.Length == 1 && words[0] == "escape" ? KeyCode.Escape : KeyCode.None;
 		Menu.gameObject.SendMessage("Update");
 		if (words.Length == 3 && words[0] == "click")
 		{
